@@ -17,14 +17,14 @@ using Xunit;
 namespace TVDB_Reader.Tests
 {
     /// <summary>
-    /// Runs each job through FormMain as Program starts it, on the README's tvdb database, with the
-    /// TvDbSharper stand-in reading the catalogue that TVDB_DATA names.
+    /// Runs each job through FormMain as Program starts it, on the tvdb_test database that setup.sh
+    /// makes, with the TvDbSharper stand-in reading the catalogue that TVDB_DATA names.
     /// </summary>
     public class FormMainTests
     {
         private const string FOLDER     = "/tmp/tvdb_reader_tests";
         private const string CATALOGUE  = FOLDER + "/catalogue.json";
-        private const string CONNECTION = "server=localhost;user id=tvdb;password=tvdb;database=tvdb";
+        private const string CONNECTION = "server=localhost;user id=tvdb;password=tvdb;database=tvdb_test";
 
         private List<string> m_messages = new List<string>();
         private string       m_url;
@@ -39,7 +39,7 @@ namespace TVDB_Reader.Tests
             Query("DELETE FROM source; DELETE FROM sr_users_hub; DELETE FROM program; DELETE FROM program_rating; DELETE FROM program_episode; DELETE FROM program_tag");
 
             Globals.MySQLServer   = "localhost";
-            Globals.DatabaseName  = "tvdb";
+            Globals.DatabaseName  = "tvdb_test";
             Globals.MySQLUserid   = "tvdb";
             Globals.MySQLPassword = "tvdb";
             Globals.MySQLPort     = 3306;
