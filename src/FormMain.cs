@@ -96,6 +96,7 @@ namespace TVDB_Reader
             catch (Exception ex)
             {
                 String message = ex.Message;
+                MessageBox.Show("Error: " + message);
             }
             // Counts list entries, duplicates included. After a failed search this shows what was
             // added before the failure.
@@ -538,6 +539,7 @@ namespace TVDB_Reader
                             }
                         }
                     }
+                    dbReader.Close();
 
                     comboBoxContentGroup.Text = "Global";
                 }
