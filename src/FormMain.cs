@@ -95,8 +95,7 @@ namespace TVDB_Reader
             }
             catch (Exception ex)
             {
-                String message = ex.Message;
-                MessageBox.Show("Error: " + message);
+                MessageBox.Show("Error: " + ex.Message);
             }
             // Counts list entries, duplicates included. After a failed search this shows what was
             // added before the failure.
