@@ -186,8 +186,8 @@ namespace TVDB_Reader
                         {
                             dbReader.Close();
 
-                            TvDbResponse<Series> searchSeries = await client.Series.GetAsync(seriesID);
-                            Series series  = searchSeries.Data;
+                            TvDbResponse<Series> seriesResponse = await client.Series.GetAsync(seriesID);
+                            Series series  = seriesResponse.Data;
                             string name    = series.SeriesName.Trim();
                             string summary = series.Overview;
                             if (summary == null)
